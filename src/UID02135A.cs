@@ -542,6 +542,7 @@ namespace Ixlelin.UserPanel
 		{
 			objWebPanels.setValue(UID_CODE,"view_status",_WebCellsPanel.VIEW_STATUS);
 			objWebPanels[UID_CODE,"stage"]=ZZVIEW_STAGEU_CODE;
+			objWebPanels[UID_CODE,"XITEM_NO"]=_UID02135AEntity.ITEM_NO;
 
 			dbToolbar oToolbar = new dbToolbar();
 			oToolbar.BTNS_CODE	= "UPDATE;";

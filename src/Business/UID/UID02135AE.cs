@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Dot.StreamObject;
 using Ixlelin.Framework.Util;
+using Ixlelin.Framework.Exceptions;
 
 namespace Ixlelin.UserPanel {
     public class UID02135AE : EntityObject {   

@@ -8,6 +8,7 @@ using Dot.StreamObject.Database;
 using Ixlelin.Framework.Business;
 using Ixlelin.Framework;
 using Ixlelin.Framework.Util;
+using Ixlelin.Framework.Exceptions;
 using Ixlelin.Entity;
 
 namespace  Ixlelin.UserPanel

@@ -1,0 +1,10 @@
+using System;
+
+namespace Ixlelin.Framework.UI
+{
+	public enum XStatusCode
+	{
+		VIEW,
+		HIDDEN
+	}
+}
