@@ -56,6 +56,11 @@ namespace Ixlelin.Tests
 			return objWriter.ToString();
 		}
 
+		public string Post(string cQuery, string cLiveBlock = "DEMO")
+		{
+			return Page("ZZLiveBlock=" + cLiveBlock + "&IsPostBack=1&" + cQuery);
+		}
+
 		public static string Value(string cHtml, string cName)
 		{
 			int n = cHtml.IndexOf("name=\"" + cName + "\"");
