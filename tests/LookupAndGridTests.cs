@@ -83,11 +83,14 @@ namespace Ixlelin.Tests
 		public void CustomFieldsAndDependsShapeTheForm()
 		{
 			_Site.Sql("INSERT INTO ZZCDF VALUES ('UID02135A', 'COLOR', 'Colour', 'T', 10, 0, '', 'N', '', 105000),"
-				+ " ('UID02135A', 'DUE', 'Due', 'D', 10, 0, '', 'Y', 'lbl_ITEM_NAME05', 118000)");
+				+ " ('UID02135A', 'DUE', 'Due', 'D', 10, 0, '', 'Y', 'lbl_ITEM_NAME05', 118000),"
+				+ " ('UID02135A', 'QC', 'Checked', 'L', 1, 0, '', 'Y', '', 119000), ('UID02135A', 'WT', 'Weight', 'N', 8, 2, '', 'Y', '', 120000)");
 			_Site.Sql("INSERT INTO ZZXDEPEND VALUES ('UID02135A', 'Txt_PARTBLM_UOM_CODE', 'HIDDEN')");
 			string cHtml = _Site.Page("ZZLiveBlock=DEMO");
 			Assert.Contains("<th>Colour *</th><td colspan=\"1\"><input type=\"text\" name=\"Txt_CDF_COLOR\"", cHtml);
 			Assert.Contains("<th>Remark</th><td colspan=\"1\"><input type=\"date\" name=\"Txt_CDF_DUE\"", cHtml);
+			Assert.Contains("<input type=\"checkbox\" name=\"Txt_CDF_QC\"", cHtml);
+			Assert.Contains("<input type=\"number\" step=\"any\" name=\"Txt_CDF_WT\"", cHtml);
 			int nColor = cHtml.IndexOf("Txt_CDF_COLOR");
 			Assert.InRange(nColor, cHtml.IndexOf("Txt_PARTBLM_ITEM_NAME02"), cHtml.IndexOf("Txt_PARTBLM_ITEM_NAME05"));
 			Assert.True(cHtml.IndexOf("Txt_CDF_DUE") > cHtml.IndexOf("Txt_PARTBLM_LEAD_TM"));

@@ -95,12 +95,9 @@ namespace Ixlelin.Framework.UI
 			rows.Close();
 		}
 
-		public void Render(HtmlTextWriter objWriter)
+		public void Render(HtmlTextWriter objWriter, ZZCaptions objCaptions)
 		{
 			if (!IsRender) return;
-			ZZCaptions objCaptions = new ZZCaptions();
-			objCaptions.DbName = DbName;
-			objCaptions.LoadCaption();
 			objWriter.Write("<input type=\"hidden\" name=\"Wxf_PAGE\" value=\"" + Page + "\"><table id=\"" + HttpUtility.HtmlAttributeEncode(Name) + "\"><tr><th></th>");
 			foreach (AttributeMapping am in Wxf.Columns)
 				objWriter.Write("<th>" + HttpUtility.HtmlEncode(objCaptions.Caption(UID_CODE, "lbl_" + am.Name)) + "</th>");

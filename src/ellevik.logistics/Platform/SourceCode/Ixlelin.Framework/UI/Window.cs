@@ -137,7 +137,7 @@ namespace Ixlelin.Framework.UI
 			}
 			foreach (XForm objForm in _Forms) objForm.Render(objWriter);
 			foreach (XForm objForm in _Forms) objForm.RenderAuth(objWriter);
-			foreach (WebCellsPanel objPanel in _WxfPanels) objPanel.Render(objWriter);
+			foreach (WebCellsPanel objPanel in _WxfPanels) objPanel.Render(objWriter, objCaptions);
 			objWriter.Write("</form></body></html>");
 		}
 	}
