@@ -22,13 +22,23 @@ namespace Ixlelin.Framework
 			ACCESS_AUTH = objRows.Count > 0 ? objRows[0] : new VContexts();
 		}
 
-		public void AccessCondition(Condition objCondition)
+		/// <summary>
+		/// Each security code the user has, with the column a row must hold it in: { ZSECURITY_CODEn, code }
+		/// </summary>
+		public List<string[]> SecurityCodes()
 		{
+			List<string[]> cCodes = new List<string[]>();
 			for (int i = 1; i <= 6; i++)
 			{
 				string cCode = ACCESS_AUTH.getValue("SECURITY_CODE" + i);
-				if (cCode != "") objCondition.Equals("ZSECURITY_CODE" + i, cCode);
+				if (cCode != "") cCodes.Add(new string[] { "ZSECURITY_CODE" + i, cCode });
 			}
+			return cCodes;
+		}
+
+		public void AccessCondition(Condition objCondition)
+		{
+			foreach (string[] cCode in SecurityCodes()) objCondition.Equals(cCode[0], cCode[1]);
 		}
 
 		public void UpdateCondition(Condition objCondition)

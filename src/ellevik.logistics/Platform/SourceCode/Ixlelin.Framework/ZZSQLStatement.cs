@@ -40,11 +40,8 @@ namespace Ixlelin.Framework
 			objPermission.TABLE_NAME = oZZQLite.FROM_LIST;
 			objPermission.ZZLOGON_ID = objLive.Count > 0 ? objLive[0]["LOGON_ID"] : "";
 			objPermission.DataAccessRight();
-			for (int i = 1; i <= 6; i++)
-			{
-				string cCode = objPermission.ACCESS_AUTH.getValue("SECURITY_CODE" + i);
-				if (cCode != "") oZZQLite.AddWhere(oZZQLite.FROM_LIST + ".ZSECURITY_CODE" + i + " = '" + cCode.Replace("'", "''") + "'");
-			}
+			foreach (string[] cCode in objPermission.SecurityCodes())
+				oZZQLite.AddWhere(oZZQLite.FROM_LIST + "." + cCode[0] + " = '" + cCode[1].Replace("'", "''") + "'");
 		}
 	}
 }
