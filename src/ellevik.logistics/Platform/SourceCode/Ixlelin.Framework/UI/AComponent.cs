@@ -43,16 +43,21 @@ namespace Ixlelin.Framework.UI
 			}
 		}
 
-		protected static string Encode(string cText)
+		public static string Encode(string cText)
 		{
 			return HttpUtility.HtmlAttributeEncode(cText ?? "");
+		}
+
+		public static string HiddenInput(string cName, string cValue)
+		{
+			return "<input type=\"hidden\" name=\"" + Encode(cName) + "\" value=\"" + Encode(cValue) + "\">";
 		}
 
 		public virtual void Render(HtmlTextWriter objWriter)
 		{
 			if (Hidden)
 			{
-				objWriter.Write("<input type=\"hidden\" name=\"" + Encode(Name) + "\" value=\"" + Encode(Text) + "\">");
+				objWriter.Write(HiddenInput(Name, Text));
 				return;
 			}
 			objWriter.Write("<input type=\"" + InputType + "\" name=\"" + Encode(Name) + "\" id=\"" + Encode(Name) + "\" value=\"" + Encode(Text) + "\""

@@ -21,7 +21,7 @@ namespace Ixlelin.Framework.UI
 			string cValue = Text == "" && Option.Count > 0 ? Option[0][0] : Text;
 			if (Hidden)
 			{
-				objWriter.Write("<input type=\"hidden\" name=\"" + Encode(Name) + "\" value=\"" + Encode(cValue) + "\">");
+				objWriter.Write(HiddenInput(Name, cValue));
 				return;
 			}
 			objWriter.Write("<select name=\"" + Encode(Name) + "\" id=\"" + Encode(Name) + "\">");

@@ -93,36 +93,26 @@ namespace Ixlelin.Framework.UI
 			_Panels.Load(ZZGeneral.XRequest("ZZPanels"));
 		}
 
-		private static string Encode(string cText)
-		{
-			return HttpUtility.HtmlAttributeEncode(cText ?? "");
-		}
-
-		private static string Hidden(string cName, string cValue)
-		{
-			return "<input type=\"hidden\" name=\"" + Encode(cName) + "\" value=\"" + Encode(cValue) + "\">";
-		}
-
 		public void Render(HtmlTextWriter objWriter)
 		{
 			ZZCaptions objCaptions = new ZZCaptions();
 			objCaptions.DbName = DbName;
 			objCaptions.LoadCaption();
 			objWriter.Write("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>" + HttpUtility.HtmlEncode(objCaptions.Caption(UID_CODE, UID_CODE))
-				+ "</title>" + SCRIPT + "</head><body><form method=\"post\" action=\"" + Encode(UID_CODE) + ".aspx\">");
+				+ "</title>" + SCRIPT + "</head><body><form method=\"post\" action=\"" + AComponent.Encode(UID_CODE) + ".aspx\">");
 			foreach (string cKey in WindowsStatus.Keys)
 			{
-				if (!cKey.StartsWith("ZZEvent") && cKey != "ZZPanels" && cKey != "IsPostBack") objWriter.Write(Hidden(cKey, WindowsStatus[cKey]));
+				if (!cKey.StartsWith("ZZEvent") && cKey != "ZZPanels" && cKey != "IsPostBack") objWriter.Write(AComponent.HiddenInput(cKey, WindowsStatus[cKey]));
 			}
-			objWriter.Write(Hidden("ZZEventArgs", "") + Hidden("ZZEventStatus", "") + Hidden("ZZEventStage", "") + Hidden("ZZEventOpts", "")
-				+ Hidden("IsPostBack", "1") + Hidden("ZZPanels", _Panels.ToString()));
+			objWriter.Write(AComponent.HiddenInput("ZZEventArgs", "") + AComponent.HiddenInput("ZZEventStatus", "") + AComponent.HiddenInput("ZZEventStage", "") + AComponent.HiddenInput("ZZEventOpts", "")
+				+ AComponent.HiddenInput("IsPostBack", "1") + AComponent.HiddenInput("ZZPanels", _Panels.ToString()));
 
 			objWriter.Write("<div class=\"tabs\">");
 			foreach (VContexts objTab in _Panels.Tabs)
-				objWriter.Write("<button type=\"button\" onclick=\"tab('" + Encode(objTab["TAB_UID_CODE"]) + "')\">" + HttpUtility.HtmlEncode(objCaptions.Caption(UID_CODE, objTab["LABEL_ID"])) + "</button>");
+				objWriter.Write("<button type=\"button\" onclick=\"tab('" + AComponent.Encode(objTab["TAB_UID_CODE"]) + "')\">" + HttpUtility.HtmlEncode(objCaptions.Caption(UID_CODE, objTab["LABEL_ID"])) + "</button>");
 			objWriter.Write("</div><div class=\"toolbar\">");
 			foreach (VContexts objButton in _ToolBar.Buttons)
-				objWriter.Write("<button type=\"button\" onclick=\"ev('" + Encode(objButton["EVENT_ARGS"]) + "','" + Encode(objButton["EVENT_STATUS"]) + "')\">"
+				objWriter.Write("<button type=\"button\" onclick=\"ev('" + AComponent.Encode(objButton["EVENT_ARGS"]) + "','" + AComponent.Encode(objButton["EVENT_STATUS"]) + "')\">"
 					+ HttpUtility.HtmlEncode(objCaptions.Caption(UID_CODE, objButton["LABEL_ID"])) + "</button>");
 			objWriter.Write("</div>");
 
