@@ -72,4 +72,5 @@ INSERT INTO ZZCAPTION VALUES
 	('MSG', 'NotAccessRight', 'You have no right to open this screen'), ('MSG', 'NotAddnewRight', 'You have no right to add'),
 	('MSG', 'NotUpdateRight', 'You have no right to update'), ('MSG', 'NotDeleteRight', 'You have no right to delete'),
 	('MSG', 'DataMiss', 'must be filled in'), ('MSG', 'DataExist', 'already exists'), ('MSG', 'DataNotFd', 'not found'),
-	('MSG', 'DataEOF', 'is the last one'), ('MSG', 'DataBOF', 'is the first one'), ('MSG', 'DataBlank', 'no data');
+	('MSG', 'DataEOF', 'is the last one'), ('MSG', 'DataBOF', 'is the first one'), ('MSG', 'DataBlank', 'no data'),
+	('MSG', 'SystemError', 'could not be done, nothing was changed:');

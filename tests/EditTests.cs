@@ -47,6 +47,8 @@ namespace Ixlelin.Tests
 			Assert.Contains("Item no.: must be filled in", _Site.Post("ZZEventArgs=ADDNEW&Txt_PARTBLM_ITEM_NAME01=Gear"));
 			Assert.Contains("Item no.: already exists A001", _Site.Post("ZZEventArgs=ADDNEW&Txt_PARTBLM_ITEM_NO=A001"));
 			Assert.Contains("no right to add", _Site.Post("ZZEventArgs=ADDNEW&Txt_PARTBLM_ITEM_NO=E001", "VIEW"));
+			_Site.Sql("CREATE TRIGGER FAIL_ADD BEFORE INSERT ON PARTBLM BEGIN SELECT RAISE(ABORT, 'disk is full'); END");
+			Assert.Contains("UID02135A: could not be done, nothing was changed:", _Site.Post("ZZEventArgs=ADDNEW&Txt_PARTBLM_ITEM_NO=E001"));
 			Assert.Equal(5L, _Site.Sql("SELECT COUNT(*) FROM PARTBLM"));
 		}
 

@@ -77,6 +77,9 @@ namespace Ixlelin.Tests
 			Assert.Equal("B001", Site.Value(cHtml, "Txt_PARTBLM_ITEM_NO"));
 			Assert.Equal("washer", Site.Value(cHtml, "Txt_Quick_Lookup"));
 			Assert.Equal("CHECKED", Site.Value(cHtml, "ZZVIEW_STAGEU_CODE"));
+			cHtml = _Site.Post("ZZEventArgs=RETRIEVE;LOOKUP&Txt_Quick_Field=&Txt_Quick_Lookup=B001");
+			cHtml = _Site.Post("ZZEventArgs=RETRIEVE;ACTIVETAB&ZZPanels=" + Uri.EscapeDataString(Site.Value(cHtml, "ZZPanels")));
+			Assert.Equal("ZZLOOKUP_ANY_COLUMN", Site.Value(cHtml, "Txt_Quick_Field"));
 		}
 
 		[Fact]
@@ -97,7 +100,7 @@ namespace Ixlelin.Tests
 			Assert.Contains("<input type=\"hidden\" name=\"Txt_PARTBLM_UOM_CODE\" value=\"PCS\">", cHtml);
 		}
 
-		private UID02135AE Search(string cLiveBlock, string cLOGON_ID, VContexts objData)
+		private UID02135AE Search(string cLiveBlock, string cLOGON_ID, VContexts objData, int nTop = 10)
 		{
 			UID02135AM objLogic = new UID02135AM();
 			objLogic.Trans = new StreamContext("ixlelin");
@@ -106,6 +109,7 @@ namespace Ixlelin.Tests
 			objLogic.Initialize();
 			XEventArgs objArgs = new XEventArgs();
 			objArgs.Data = objData;
+			objArgs.Top = nTop;
 			return objLogic.Search(objArgs, new UID02135AE());
 		}
 
@@ -123,7 +127,8 @@ namespace Ixlelin.Tests
 			Assert.Equal("Hex bolt M8", objRows[0]["ITEM_NAME01"]);
 			Assert.Equal("A001", VContexts.Parse(objRows[0]["PK_DATA"])["ITEM_NO"]);
 			AddItems(20);
-			Assert.Equal(10, Search("DEMO", "ADMIN", new VContexts()).Wxf.Rows.Count);
+			Assert.Equal(11, Search("DEMO", "ADMIN", new VContexts()).Wxf.Rows.Count);
+			Assert.Equal(21, Search("DEMO", "ADMIN", new VContexts(), 20).Wxf.Rows.Count);
 			Assert.Equal("NotAccessRight", Search("", "NOBODY", objData).Exceptions[0].Logistic);
 		}
 

@@ -49,7 +49,7 @@ namespace Ixlelin.UserPanel {
                     _XEventArgs.Data["LOOKUP_DATA"] = _UID02135AV.ZZLookup;
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "ITEM_NO";
                     _UID02135AV.ZZPanels["UID02135A", "lookup"] = _UID02135AV.ZZLookup;
-                    _UID02135AV.ZZPanels["UID02135A", "column"] = _UID02135AV.ZZLookup;
+                    _UID02135AV.ZZPanels["UID02135A", "column"] = _UID02135AV.ZZWebOption;
                 }
             } else if (cDefined_Code == "PICKUP") {
                 Spliter objSplit = new Spliter(_UID02135AV.ZZEventOpts);
@@ -179,6 +179,7 @@ namespace Ixlelin.UserPanel {
                     ZZTrace.Error(ZFILE_NAME, ex2);
                 }
             } catch(System.Exception ex) {
+                _UID02135AV.Exceptions.Add(new LogisticException("UID02135A", "SystemError", ex.Message));
                 ZZTrace.Error(ZFILE_NAME, ex);
 
                 try {

@@ -114,7 +114,7 @@ namespace  Ixlelin.UserPanel
 			sb.Make();
 			QueryRows rows = new QueryRows(Trans);
 			rows.CommandText = sb.SQLStatement;
-			rows.Top = 10;
+			rows.Top = ssql.Restrict;
 			rows.Open();
 
 			Wxf wxf = new Wxf();
