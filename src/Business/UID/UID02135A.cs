@@ -163,7 +163,7 @@ namespace Ixlelin.UserPanel {
         }
         public override void Process() {
             try {
-                Trans = new StreamContext((string)DbName);
+                Trans = new StreamContext(DbName);
                 Trans.Writeable = true;
                 _UID02135AM.Trans = Trans;
                 _UID02135AM.ZZLiveBlock = _UID02135AV.ZZLiveBlock;

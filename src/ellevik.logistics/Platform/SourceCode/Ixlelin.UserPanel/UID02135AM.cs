@@ -124,7 +124,6 @@ namespace  Ixlelin.UserPanel
 				wxf.XDeclare(am);
 			}
 			wxf.XDeclareFinal();
-			AttributeMapping attbn;
 			string PK_DATA;
 			object obj;
 			ZZCOLUMN zcolumn = new ZZCOLUMN();
@@ -136,20 +135,19 @@ namespace  Ixlelin.UserPanel
 				int count = 0;
 				foreach (AttributeMapping am in sb.AttributeMappings)
 				{
-					attbn = am;
 					obj = rows[count];
 
-				  wxf [attbn.Name] = obj;
+				  wxf [am.Name] = obj;
 
 
-				 zcolumn.getDefault(attbn.TableName , attbn.ColumnName );
+				 zcolumn.getDefault(am.TableName , am.ColumnName );
 
 				 if(zcolumn.PK_COLUMN_BIT) 
 				  {
 						if(PK_DATA != "")
 								PK_DATA += "|";
 		
-						PK_DATA += ZZGeneral.Base64Encoder(attbn.ColumnName + "=" + obj);
+						PK_DATA += ZZGeneral.Base64Encoder(am.ColumnName + "=" + obj);
 		
 				  }
 				  count++;
