@@ -230,9 +230,9 @@ namespace  Ixlelin.UserPanel
 					string[] LOOKUP_COLUMN_NAME_ARRAY = LOOKUP_COLUMN_NAME.Split(";".ToCharArray());
 					string LOOKUP_COLUMN_NAME_ARRAY_USED;
 					Condition _objCondition;
-					for (int i2n = 0; i2n < LOOKUP_COLUMN_NAME_ARRAY.Length; i2n++)
+					for (int i = 0; i < LOOKUP_COLUMN_NAME_ARRAY.Length; i++)
 					{
-						LOOKUP_COLUMN_NAME_ARRAY_USED = LOOKUP_COLUMN_NAME_ARRAY[i2n];
+						LOOKUP_COLUMN_NAME_ARRAY_USED = LOOKUP_COLUMN_NAME_ARRAY[i];
 
 						if (objEventArgs.Data.Count > 1){
 							_objCondition = objCondition.NewCondition();
@@ -493,7 +493,7 @@ namespace  Ixlelin.UserPanel
 			}
 			return _Entity;
 		}
-		public UID02135AE UserDefine(XEventArgs cMethod, UID02135AE _Entity)
+		public UID02135AE UserDefine(XEventArgs objEventArgs, UID02135AE _Entity)
 		{
 
 			return _Entity;
