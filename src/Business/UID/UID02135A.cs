@@ -22,7 +22,7 @@ namespace Ixlelin.UserPanel {
         public override void OnRetrieve(string cDefined_Code) {
             _XEventArgs.UDEF_CODE = cDefined_Code;
 
-            UID02135AE oE_INV02009 = _UID02135AV.Entity;
+            UID02135AE oE_UID02135A = _UID02135AV.Entity;
             if (cDefined_Code == "LOOKUP") {
                 if (_UID02135AV.ZZWebOption != "") {
                     if (_UID02135AV.ZZWebOption != "ZZLOOKUP_ANY_COLUMN") {
@@ -57,93 +57,93 @@ namespace Ixlelin.UserPanel {
                 objSplit.Separatorb = '=';
                 objSplit.DecodeBase64 = true;
                 objSplit.Split();
-                oE_INV02009.ITEM_NO = objSplit["ITEM_NO"];
+                oE_UID02135A.ITEM_NO = objSplit["ITEM_NO"];
             } else if (cDefined_Code == "ACTIVETAB") {
                 _UID02135AV.ZZLookup = _UID02135AV.ZZPanels["UID02135A", "lookup"];
                 _UID02135AV.ZZWebOption = _UID02135AV.ZZPanels["UID02135A", "column"];
                 _UID02135AV.ZZEventStage = _UID02135AV.ZZPanels["UID02135A", "stage"];
                 oWebWxfPanel.VIEW_STATUS = _UID02135AV.ZZPanels.getVContexts("UID02135A", "view_status");
-                oE_INV02009.ITEM_NO = _UID02135AV.ZZPanels["UID02135A", "XITEM_NO"];
+                oE_UID02135A.ITEM_NO = _UID02135AV.ZZPanels["UID02135A", "XITEM_NO"];
             }
             ZZTrace.Debug(ZFILE_NAME,"...123456...DATA_STATUS_CODE1 ");
-            UID02135AE oE_INV02009_TMP = _UID02135AM.Retrieves(_XEventArgs, oE_INV02009);
-            ZZTrace.Debug(ZFILE_NAME,"...123456...DATA_STATUS_CODE2 "+oE_INV02009_TMP.DATA_STATUS_CODE);
-            foreach(LogisticException obj in oE_INV02009_TMP.Exceptions) {
+            UID02135AE oE_UID02135A_TMP = _UID02135AM.Retrieves(_XEventArgs, oE_UID02135A);
+            ZZTrace.Debug(ZFILE_NAME,"...123456...DATA_STATUS_CODE2 "+oE_UID02135A_TMP.DATA_STATUS_CODE);
+            foreach(LogisticException obj in oE_UID02135A_TMP.Exceptions) {
                 ZZTrace.Debug(ZFILE_NAME,("...123456...Exceptions "+obj.Name)+" - "+obj.Logistic+" - "+obj.Refx);
             }
-            ZZTrace.Debug(ZFILE_NAME,"...123456...Count "+oE_INV02009_TMP.Exceptions.Count);
-            ZZTrace.Debug(ZFILE_NAME, oE_INV02009_TMP.ITEM_NO);
+            ZZTrace.Debug(ZFILE_NAME,"...123456...Count "+oE_UID02135A_TMP.Exceptions.Count);
+            ZZTrace.Debug(ZFILE_NAME, oE_UID02135A_TMP.ITEM_NO);
 
             if (cDefined_Code == "LOOKUP") {
-                if (oE_INV02009_TMP.DATA_STATUS_CODE == "Verified") {
-                    _UID02135AV.Entity = oE_INV02009_TMP;
+                if (oE_UID02135A_TMP.DATA_STATUS_CODE == "Verified") {
+                    _UID02135AV.Entity = oE_UID02135A_TMP;
                     _UID02135AV.ZZVIEW_STATUS_CODE = _UID02135AV.ZZEventStatus;
                     _UID02135AV.ZZVIEW_STAGEU_CODE = _UID02135AV.ZZEventStage;
                 }
             } else {
-                if (oE_INV02009_TMP.DATA_STATUS_CODE == "Verified") {
-                    _UID02135AV.Entity = oE_INV02009_TMP;
+                if (oE_UID02135A_TMP.DATA_STATUS_CODE == "Verified") {
+                    _UID02135AV.Entity = oE_UID02135A_TMP;
                     _UID02135AV.ZZVIEW_STATUS_CODE = _UID02135AV.ZZEventStatus;
                     _UID02135AV.ZZVIEW_STAGEU_CODE = _UID02135AV.ZZEventStage;
                 }
 
             }
 
-            _UID02135AV.Exceptions = oE_INV02009_TMP.Exceptions;
+            _UID02135AV.Exceptions = oE_UID02135A_TMP.Exceptions;
         }
 
         public override void OnDefault() {
-            UID02135AE oE_INV02009_TMP = _UID02135AM.Default(_UID02135AV.Entity);
-            if(oE_INV02009_TMP.Exceptions.Count == 0) {
+            UID02135AE oE_UID02135A_TMP = _UID02135AM.Default(_UID02135AV.Entity);
+            if(oE_UID02135A_TMP.Exceptions.Count == 0) {
                 Trans.Commit();
-                _UID02135AV.Entity = oE_INV02009_TMP;
+                _UID02135AV.Entity = oE_UID02135A_TMP;
                 _UID02135AV.ZZVIEW_STATUS_CODE = _UID02135AV.ZZEventStatus;
                 _UID02135AV.ZZVIEW_STAGEU_CODE = _UID02135AV.ZZEventStage;
             }
-            _UID02135AV.Exceptions = oE_INV02009_TMP.Exceptions;
+            _UID02135AV.Exceptions = oE_UID02135A_TMP.Exceptions;
         }
 
         public override void OnUpdate() {
-            UID02135AE oE_INV02009_TMP = _UID02135AM.Update(_UID02135AV.Entity);
-            ZZTrace.Debug(ZFILE_NAME,"...123456...DATA_STATUS_CODE2 "+oE_INV02009_TMP.DATA_STATUS_CODE);
-            foreach(LogisticException obj in oE_INV02009_TMP.Exceptions) {
+            UID02135AE oE_UID02135A_TMP = _UID02135AM.Update(_UID02135AV.Entity);
+            ZZTrace.Debug(ZFILE_NAME,"...123456...DATA_STATUS_CODE2 "+oE_UID02135A_TMP.DATA_STATUS_CODE);
+            foreach(LogisticException obj in oE_UID02135A_TMP.Exceptions) {
                 ZZTrace.Debug(ZFILE_NAME,("...123456...Exceptions "+obj.Name)+" - "+obj.Logistic+" - "+obj.Refx);
             }
-            ZZTrace.Debug(ZFILE_NAME,"...123456...Count "+oE_INV02009_TMP.Exceptions.Count);
-            if(oE_INV02009_TMP.Exceptions.Count == 0) {
+            ZZTrace.Debug(ZFILE_NAME,"...123456...Count "+oE_UID02135A_TMP.Exceptions.Count);
+            if(oE_UID02135A_TMP.Exceptions.Count == 0) {
                 Trans.Commit();
-                _UID02135AV.Entity = oE_INV02009_TMP;
+                _UID02135AV.Entity = oE_UID02135A_TMP;
                 _UID02135AV.ZZVIEW_STATUS_CODE = _UID02135AV.ZZEventStatus;
                 _UID02135AV.ZZVIEW_STAGEU_CODE = _UID02135AV.ZZEventStage;
             }
-            _UID02135AV.Exceptions = oE_INV02009_TMP.Exceptions;
+            _UID02135AV.Exceptions = oE_UID02135A_TMP.Exceptions;
         }
 
         public override void OnAddNew() {
-            UID02135AE oE_INV02009_TMP = _UID02135AM.AddNew(_UID02135AV.Entity);
-            ZZTrace.Debug(ZFILE_NAME,"...123456...DATA_STATUS_CODE2 "+oE_INV02009_TMP.DATA_STATUS_CODE);
-            foreach(LogisticException obj in oE_INV02009_TMP.Exceptions) {
+            UID02135AE oE_UID02135A_TMP = _UID02135AM.AddNew(_UID02135AV.Entity);
+            ZZTrace.Debug(ZFILE_NAME,"...123456...DATA_STATUS_CODE2 "+oE_UID02135A_TMP.DATA_STATUS_CODE);
+            foreach(LogisticException obj in oE_UID02135A_TMP.Exceptions) {
                 ZZTrace.Debug(ZFILE_NAME,("...123456...Exceptions "+obj.Name)+" - "+obj.Logistic+" - "+obj.Refx);
             }
-            ZZTrace.Debug(ZFILE_NAME,"...123456...Count "+oE_INV02009_TMP.Exceptions.Count);
-            if(oE_INV02009_TMP.Exceptions.Count == 0) {
+            ZZTrace.Debug(ZFILE_NAME,"...123456...Count "+oE_UID02135A_TMP.Exceptions.Count);
+            if(oE_UID02135A_TMP.Exceptions.Count == 0) {
                 Trans.Commit();
-                _UID02135AV.Entity = oE_INV02009_TMP;
+                _UID02135AV.Entity = oE_UID02135A_TMP;
                 _UID02135AV.ZZVIEW_STATUS_CODE = _UID02135AV.ZZEventStatus;
                 _UID02135AV.ZZVIEW_STAGEU_CODE = _UID02135AV.ZZEventStage;
             }
-            _UID02135AV.Exceptions = oE_INV02009_TMP.Exceptions;
+            _UID02135AV.Exceptions = oE_UID02135A_TMP.Exceptions;
         }
 
         public override void OnDelete() {
-            UID02135AE oE_INV02009_TMP = _UID02135AM.Delete(_UID02135AV.Entity);
-            if(oE_INV02009_TMP.Exceptions.Count == 0) {
+            UID02135AE oE_UID02135A_TMP = _UID02135AM.Delete(_UID02135AV.Entity);
+            if(oE_UID02135A_TMP.Exceptions.Count == 0) {
                 Trans.Commit();
                 OnRetrieve("NEXT");
                 _UID02135AV.ZZVIEW_STATUS_CODE = _UID02135AV.ZZEventStatus;
                 _UID02135AV.ZZVIEW_STAGEU_CODE = _UID02135AV.ZZEventStage;
             }
-            _UID02135AV.Exceptions = oE_INV02009_TMP.Exceptions;
+            _UID02135AV.Exceptions = oE_UID02135A_TMP.Exceptions;
         }
 
         public override void OnUserDef(string cAction_Code, string cDefined_Code) {
@@ -151,14 +151,14 @@ namespace Ixlelin.UserPanel {
             _XEventArgs.Events = cAction_Code ;
             _XEventArgs.STATUS_CODE = _UID02135AV.ZZVIEW_STATUS_CODE;
             _XEventArgs.Sender = "UID02135A";
-            UID02135AE oE_INV02009_TMP = _UID02135AM.UserDefine(_XEventArgs, _UID02135AV.Entity);
-            if(oE_INV02009_TMP.Exceptions.Count == 0) {
-                _UID02135AV.Entity = oE_INV02009_TMP;
+            UID02135AE oE_UID02135A_TMP = _UID02135AM.UserDefine(_XEventArgs, _UID02135AV.Entity);
+            if(oE_UID02135A_TMP.Exceptions.Count == 0) {
+                _UID02135AV.Entity = oE_UID02135A_TMP;
                 _UID02135AV.ZZVIEW_STATUS_CODE = _UID02135AV.ZZEventStatus;
                 _UID02135AV.ZZVIEW_STAGEU_CODE = _UID02135AV.ZZEventStage;
                 ZZTrace.Debug(ZFILE_NAME, cAction_Code + "," + cDefined_Code);
             }
-            _UID02135AV.Exceptions = oE_INV02009_TMP.Exceptions;
+            _UID02135AV.Exceptions = oE_UID02135A_TMP.Exceptions;
 
         }
         public override void Process() {
